@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using CustomItems;
+using MessageBox = System.Windows.Forms.MessageBox;
 using CustomItems.UnitsEtc;
 using SolveDPPlugIn;
 using SolveDPPlugIn.RestrictionOrifice;
@@ -284,7 +285,7 @@ namespace Application_Configurator
                 AddToProgress("Importing data");
 
                 //files are in UK language
-                if (!SetVenturiLanguage(Languages.uk)) {
+                if (!SetVenturiLanguage(Languages._ENGLISH_UK)) {
                     return false;
                 }
                 dsTxtStrs.Clear();
@@ -368,7 +369,7 @@ namespace Application_Configurator
             }
             finally {
                 // The language is always reset to UK, even when the import fails partway.
-                SetSolveDPLanguage(Languages.uk);
+                SetSolveDPLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

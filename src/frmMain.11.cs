@@ -23,7 +23,7 @@ namespace Application_Configurator
                 ResetAndShowProgress();
                 AddToProgress("Importing data");
                 // ensure language set to uk
-                if (!SetRestrictionLanguage(CustomItems.UnitsEtc.Languages.UK))
+                if (!SetRestrictionLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK))
                     return false;
                 // clear text strings
                 dsTxtStrs.Clear();
@@ -174,7 +174,7 @@ namespace Application_Configurator
             finally
             {
                 // language to English (UK) always first language
-                SetSolveDPLanguage(CustomItems.UnitsEtc.Languages.UK);
+                SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
                 // The finally block restores UK as the language and hides progress on success, on
                 // failure and on the early return.
                 HideProgress();

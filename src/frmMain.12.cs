@@ -5,10 +5,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Windows.Forms;
 using CustomItems;
-using CustomItems.AdjustItem;
+using MessageBox = System.Windows.Forms.MessageBox;
 using CustomItems.UnitsEtc;
 using Application_Configurator.Properties;
-using DocumentEditor;
 using SolveDPPlugIn.Wedge;
 
 namespace Application_Configurator
@@ -425,7 +424,7 @@ namespace Application_Configurator
 
                 // The tables are switched to English before the strings are cleared, so imported
                 // text is treated as English when the UK strings are built from it.
-                if (!SetWedgeLanguage(Languages.English))
+                if (!SetWedgeLanguage(Languages._ENGLISH_UK))
                 {
                     return false;
                 }
@@ -508,7 +507,7 @@ namespace Application_Configurator
             finally
             {
                 //reset language
-                SetSolveDPLanguage(Languages.English);
+                SetSolveDPLanguage(Languages._ENGLISH_UK);
 
                 HideProgress();
             }

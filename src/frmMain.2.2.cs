@@ -318,7 +318,7 @@ namespace Application_Configurator
                 ResetAndShowProgress();
                 AddToProgress("Importing data");
                 // ensure language set to uk
-                if (!SetTorbarLanguage(CustomItems.UnitsEtc.Languages.UK))
+                if (!SetTorbarLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK))
                     return false;
                 // clear text strings
                 dsTxtStrs.Clear();
@@ -462,7 +462,7 @@ namespace Application_Configurator
             finally
             {
                 // language to English (UK) always first language
-                SetSolveDPLanguage(CustomItems.UnitsEtc.Languages.UK);
+                SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

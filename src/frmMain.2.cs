@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using UtilityForms;
-using UtilityLibrary;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
@@ -12,8 +11,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Security.Cryptography;
-using Utilities;
-using Utilities.MileroLocalization;
 using MailMessage = System.Net.Mail.MailMessage;
 using LinkLabel = System.Windows.Forms.LinkLabel;
 

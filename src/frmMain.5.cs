@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using CustomItems;
+using MessageBox = System.Windows.Forms.MessageBox;
 using CustomItems.UnitsEtc;
 using DevComponents.DotNetBar;
 using UtilityForms;
@@ -250,7 +251,7 @@ namespace Application_Configurator
 
                 ////go through Tables
                 //language
-                if (!SetSolveDPLanguage(Languages.EnglishUK))
+                if (!SetSolveDPLanguage(Languages._ENGLISH_UK))
                     return false;
                 // The text strings are emptied before any table is read and are rebuilt only after
                 // all imports, by CreateSolveDPUKTextStrings. Every column map below is therefore
@@ -400,7 +401,7 @@ namespace Application_Configurator
                 // This runs on success, on error and on the early return after a failed language
                 // switch. Bound items are always refreshed from whatever text strings exist at
                 // that point.
-                SetSolveDPLanguage(Languages.EnglishUK);
+                SetSolveDPLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
 

@@ -11,6 +11,7 @@ using DevComponents.DotNetBar;
 using System.Windows.Forms;
 
 using CustomItems;
+using MessageBox = System.Windows.Forms.MessageBox;
 using SolveDPPlugIn;
 using SolveDPPlugIn.CompactMaster;
 
@@ -18,19 +19,6 @@ namespace Application_Configurator
 {
     public partial class frmMain : Form
     {
-        #region Snip - Data store declarations for Compact program
-
-        private DataStore dsConfig;
-        private CustomItems.UnitsEtc.QuickHelp dsHelp;
-        private CustomItems.UnitsEtc.TextStrings dsTxtStrs;
-        private SolveDPPlugIn.BusinessRulesAndLogic dsBusinessRulesAndLogic ;
-        private CustomItems.UnitsEtc.ListsAndSettings dsListsAndSettings;
-        private UtilityForms.SAPConfigX dsSAP;
-        private UtilityForms.TemplateDocuments dsTemplates;
-        private CompactMasterDesignData dsCompactMasterData;
-
-        #endregion
-
         #region Compact Load from CSV files
 
 
@@ -52,7 +40,7 @@ namespace Application_Configurator
                 AddToProgress("Importing data");
 
                 // Force SolveDP language to UK, and get its strings
-                if (!this.SetCompactLanguage(CustomItems.UnitsEtc.Languages.ENG_UK))
+                if (!this.SetCompactLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK))
                     return false;
 
                 // The text strings are cleared here and rebuilt near the end by
@@ -164,7 +152,7 @@ namespace Application_Configurator
             finally
             {
                 // Set designtime user settings to English and corresponding SolveDP strings
-                this.SetSolveDPLanguage(CustomItems.UnitsEtc.Languages.ENG_UK);
+                this.SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
 
                 this.HideProgress();
             }
@@ -384,13 +372,6 @@ namespace Application_Configurator
             }
         }
 
-
-        #endregion
-
-
-        #region Snip - Data store declarations for StackCalc program
-
-        private SolveDPPlugIn.StackCalc.StackCalcDesignData dsStackCalcData;
 
         #endregion
 
@@ -696,7 +677,7 @@ namespace Application_Configurator
                 AddToProgress("Importing data");
 
                 // Force SolveDP language to UK, and get its strings
-                if (!this.SetStackCalcLanguage(CustomItems.UnitsEtc.Languages.ENG_UK))
+                if (!this.SetStackCalcLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK))
                     return false;
 
                 // The text strings are cleared here and rebuilt by CreateStackCalcUKTextStrings
@@ -783,7 +764,7 @@ namespace Application_Configurator
             finally
             {
                 // Set designtime user settings to English and corresponding SolveDP strings
-                this.SetSolveDPLanguage(CustomItems.UnitsEtc.Languages.ENG_UK);
+                this.SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
 
                 this.HideProgress();
             }

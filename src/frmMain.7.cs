@@ -1,4 +1,5 @@
 using CustomItems;
+using MessageBox = System.Windows.Forms.MessageBox;
 using CustomItems.UnitsEtc;
 using System;
 using System.Collections.Generic;
@@ -211,7 +212,7 @@ namespace Application_Configurator
 
                 // This puts the translated text columns into UK form before dsTxtStrs is cleared
                 // and rebuilt from the import.
-                if (!SetOrificeLanguage(Languages.UK)) return false;
+                if (!SetOrificeLanguage(Languages._ENGLISH_UK)) return false;
                 dsTxtStrs.Clear();
                 // Constraints are off while rows are added so that the order of rows in the CSV
                 // does not matter. Switching them back on validates the whole table at once.
@@ -278,7 +279,7 @@ namespace Application_Configurator
             {
                 // This runs on both success and failure, so the language is set back to UK however
                 // the import ends.
-                SetSolveDPLanguage(Languages.UK);
+                SetSolveDPLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

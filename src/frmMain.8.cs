@@ -7,7 +7,7 @@ using CustomItems;
 using CustomItems.UnitsEtc;
 using static CustomItems.ErrorHandling;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
+using MessageBox = System.Windows.Forms.MessageBox;
 using SolveDPPlugIn;
 using SolveDPPlugIn.OrificeCarriers;
 
@@ -30,7 +30,7 @@ namespace Application_Configurator
                 // Switch the tables to UK English while the old strings still exist. After the
                 // clear below, the UK strings are rebuilt from these tables, so they must already
                 // show UK text.
-                if (!SetCarrierLanguage(Languages.English_UK))
+                if (!SetCarrierLanguage(Languages._ENGLISH_UK))
                         return false;
                 dsTxtStrs.Clear();
                 // Constraints are off while rows load, so key and relation checks wait until the
@@ -128,7 +128,7 @@ namespace Application_Configurator
             {
                 // The SolveDP language is reset to UK English on every exit path, whether the
                 // import succeeded, failed or returned early.
-                SetSolveDPLanguage(Languages.English_UK);
+                SetSolveDPLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }
@@ -514,7 +514,7 @@ namespace Application_Configurator
                 // Switch the tables to UK English while the old strings still exist. After the
                 // clear below, the UK strings are rebuilt from these tables, so they must already
                 // show UK text.
-                if (!SetMeterRunsLanguage(Languages.English_UK))
+                if (!SetMeterRunsLanguage(Languages._ENGLISH_UK))
                     return false;
                 dsTxtStrs.Clear();
 
@@ -590,7 +590,7 @@ namespace Application_Configurator
             {
                 // The SolveDP language is reset to UK English on every exit path, whether the
                 // import succeeded, failed or returned early.
-                SetSolveDPLanguage(Languages.English_UK);
+                SetSolveDPLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

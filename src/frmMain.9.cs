@@ -7,21 +7,6 @@ namespace Application_Configurator
 {
   public partial class frmMain : Form
   {
-    #region Data members and variables
-
-    private CustomItems.DataStore dsConfig;
-    private CustomItems.UnitsEtc.QuickHelp dsHelp;
-    private CustomItems.UnitsEtc.TextStrings dsTxtStrs;
-    private SolveDPPlugIn.BusinessRulesAndLogic dsBusinessRulesAndLogic;
-    private CustomItems.UnitsEtc.ListsAndSettings dsListsAndSettings;
-    private UtilityForms.SAPConfigX dsSAP;
-    private UtilityForms.TemplateDocuments dsTemplates;
-
-    // PRODUCT SPECIFIC
-    private SolveDPPlugIn.Nozzle.NozzleDesignData dsNozzleData;
-    private SolveDPPlugIn.PurgeMeter.PurgeMeterDesignData dsPurgeMeterData;
-    #endregion
-
     #region Product specific handling
     
     // Load file
@@ -229,7 +214,7 @@ namespace Application_Configurator
         AddToProgress("Importing data");
 
         // Set English as default and WITHOUT having any of the delegated class handlings in action until required
-        if (!SetNozzleLanguage(CustomItems.UnitsEtc.Languages.English_UK)) { return false; }
+        if (!SetNozzleLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK)) { return false; }
         // Text strings are rebuilt from scratch during the CSV import, so the column sets
         // requested below are built while this data set is still empty.
         dsTxtStrs.Clear();
@@ -287,7 +272,7 @@ namespace Application_Configurator
         MessageBox.Show(Application_Configurator.Properties.Resources.ErrorLoadData, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
       }
-      finally { SetSolveDPLanguage(CustomItems.UnitsEtc.Languages.English_UK); HideProgress(); }
+      finally { SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK); HideProgress(); }
     }
 
     // Set UK strings
@@ -589,7 +574,7 @@ namespace Application_Configurator
         AddToProgress("Importing data");
 
         // Set English as default and WITHOUT having any of the delegated class handlings in action until required
-        if (!SetPurgeMeterLanguage(CustomItems.UnitsEtc.Languages.English_UK)) { return false; }
+        if (!SetPurgeMeterLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK)) { return false; }
         dsTxtStrs.Clear();
 
         ImportSAPData(ref DataPath);
@@ -636,7 +621,7 @@ namespace Application_Configurator
         MessageBox.Show(Application_Configurator.Properties.Resources.ErrorLoadData, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
       }
-      finally { SetSolveDPLanguage(CustomItems.UnitsEtc.Languages.English_UK); HideProgress(); }
+      finally { SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK); HideProgress(); }
     }
 
     // Set PurgeMeter UK strings

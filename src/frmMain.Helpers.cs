@@ -1,7 +1,6 @@
 using CustomItems;
 using CustomItems.UnitsEtc;
 using DevComponents.DotNetBar;
-using DocumentEditor;
 using SolveDPPlugIn;
 using System;
 using System.Collections.Generic;
@@ -283,7 +282,7 @@ namespace Application_Configurator
                                 // 1033.
                                 if (int.TryParse(sTitle.Substring(sTitle.IndexOf("_", StringComparison.OrdinalIgnoreCase) + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out iLocale) && iLocale == 0)
                                 {
-                                    iLocale = (int)Languages.English;
+                                    iLocale = (int)Languages._ENGLISH_UK;
                                 }
                                 // The title is cut at the first underscore, so titles cannot
                                 // themselves contain an underscore without being split.
@@ -414,7 +413,7 @@ namespace Application_Configurator
                                         }
                                     }
                                 }
-                                dsTxtStrs.SetImageForLanguage(TemplateUID, Languages.English, fs, ext);
+                                dsTxtStrs.SetImageForLanguage(TemplateUID, Languages._ENGLISH_UK, fs, ext);
                             }
                         }
                         catch (Exception e)
@@ -454,7 +453,7 @@ namespace Application_Configurator
                     if (!r.IsNull(dsTxtStrs.DataSetName))
                     {
                         Guid UID = (Guid)r[dsTxtStrs.DataSetName];
-                        TextStrings.StringsRow t = dsTxtStrs.Strings.FindByPKLocaleID(UID, TextStrings.GetLCIDFromLanguage(Languages.English));
+                        TextStrings.StringsRow t = dsTxtStrs.Strings.FindByPKLocaleID(UID, TextStrings.GetLCIDFromLanguage(Languages._ENGLISH_UK));
                         if (t != null)
                         {
                             try

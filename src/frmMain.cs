@@ -906,6 +906,11 @@ namespace Application_Configurator
 					cmbGridNozzle_SelectedIndexChanged(this, EventArgs.Empty);
 				}
 
+				if (cmbGridPurgeMeter.Visible)
+				{
+					cmbGridPurgeMeter_SelectedIndexChanged(this, EventArgs.Empty);
+				}
+
 				if (cmbGridOrifice.Visible)
 				{
 					cmbGridOrifice_SelectedIndexChanged(this, EventArgs.Empty);
@@ -945,7 +950,7 @@ namespace Application_Configurator
 			else if (tabItem == tabTemplates)
 			{
 				// Templates in the ApplicationSupportDrwgs group are filtered out of this grid.
-				dsTemplates.Templates.DefaultView.RowFilter = string.Format("[{0}] <> {1}", dsTemplates.Templates.DocGroupColumn.ColumnName, (int)DocumentHelpers.DocumentGroup.ApplicationSupportDrwgs);
+				dsTemplates.Templates.DefaultView.RowFilter = string.Format("[{0}] <> {1}", dsTemplates.Templates.DocGroupColumn.ColumnName, (int)DocumentGroup.ApplicationSupportDrwgs);
 				gridTemplates.DataSource = dsTemplates.Templates.DefaultView;
 			}
 

@@ -1,0 +1,64 @@
+using System.Data;
+using CustomItems.UnitsEtc;
+
+namespace UtilityForms
+{
+    /// <summary>
+    /// The DP flow product families offered for selection.
+    /// </summary>
+    public class DPFlowProductFamilies : DataSet
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Creates the ProductFamily table.
+        /// </summary>
+        public DPFlowProductFamilies()
+        {
+            DataSetName = "DPFlowProductFamilies";
+            Tables.Add(new ProductFamilyDataTable());
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The product families.
+        /// </summary>
+        public ProductFamilyDataTable ProductFamily
+        {
+            get { return (ProductFamilyDataTable)Tables["ProductFamily"]; }
+        }
+
+        #endregion
+
+        #region Nested types
+
+        /// <summary>
+        /// The product families. Columns: DPFlowProduct (key; also the base name of the family's
+        /// image file), TextString, ShortName, LongDescription.
+        /// </summary>
+        public class ProductFamilyDataTable : ConfigDataTable
+        {
+            /// <summary>
+            /// Creates the table's columns.
+            /// </summary>
+            public ProductFamilyDataTable() : base("ProductFamily")
+            {
+                AddColumn("DPFlowProduct", typeof(string), true);
+                AddTextColumns();
+            }
+
+            /// <summary>
+            /// The product family's name, which is also its image file's base name.
+            /// </summary>
+            public DataColumn DPFlowProductColumn
+            {
+                get { return Columns["DPFlowProduct"]; }
+            }
+        }
+
+        #endregion
+    }
+}
