@@ -6,17 +6,17 @@ namespace UtilityForms
     /// <summary>
     /// The DP flow product families offered for selection.
     /// </summary>
-    public class DPFlowProductFamilies : DataSet
+    public class DPFlowProductFamilies : ConfigDataSet
     {
         #region Constructors
 
         /// <summary>
-        /// Creates the ProductFamily table.
+        /// Creates the ProductFamily table. Columns: DPFlowProduct (key; also the base name of the
+        /// family's image file), TextString, ShortName, LongDescription.
         /// </summary>
-        public DPFlowProductFamilies()
+        public DPFlowProductFamilies() : base("DPFlowProductFamilies")
         {
-            DataSetName = "DPFlowProductFamilies";
-            Tables.Add(new ProductFamilyDataTable());
+            AddTable(new ProductFamilyDataTable(), 1, true, ("DPFlowProduct", typeof(string)));
         }
 
         #endregion
@@ -36,18 +36,15 @@ namespace UtilityForms
         #region Nested types
 
         /// <summary>
-        /// The product families. Columns: DPFlowProduct (key; also the base name of the family's
-        /// image file), TextString, ShortName, LongDescription.
+        /// The product families.
         /// </summary>
         public class ProductFamilyDataTable : ConfigDataTable
         {
             /// <summary>
-            /// Creates the table's columns.
+            /// Creates the table; DPFlowProductFamilies adds its columns.
             /// </summary>
             public ProductFamilyDataTable() : base("ProductFamily")
             {
-                AddColumn("DPFlowProduct", typeof(string), true);
-                AddTextColumns();
             }
 
             /// <summary>

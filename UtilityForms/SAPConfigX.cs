@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using CustomItems.UnitsEtc;
 
 namespace UtilityForms
@@ -9,7 +10,7 @@ namespace UtilityForms
     /// group and the 3-d inclusion rules of each part. Each table is keyed by its parent's key plus
     /// one column, and each is related to its parent on the parent's key.
     /// </summary>
-    public class SAPConfigX : DataSet
+    public class SAPConfigX : ConfigDataSet
     {
         #region Constants
 
@@ -25,17 +26,16 @@ namespace UtilityForms
         /// <summary>
         /// Creates the four tables and the relations between them.
         /// Columns: Product (ProductCode, text), SelectionGroup (ProductCode, SelectionGroup, text),
-        /// SelectionData (ProductCode, SelectionGroup, PartNumber, text, GroupName, GroupDescription),
+        /// SelectionData (ProductCode, SelectionGroup, PartNumber, GroupName, GroupDescription, text),
         /// Table3d (ProductCode, SelectionGroup, PartNumber, InclusionRule); "text" being the
         /// TextString key, ShortName and LongDescription.
         /// </summary>
-        public SAPConfigX()
+        public SAPConfigX() : base("SAPConfigX")
         {
-            DataSetName = "SAPConfigX";
-            Tables.Add(new SAPDataTable("Product", 1, true));
-            Tables.Add(new SAPDataTable("SelectionGroup", 2, true));
-            Tables.Add(new SelectionDataDataTable());
-            Tables.Add(new SAPDataTable("Table3d", 4, false));
+            AddTable(new SAPDataTable("Product"), 1, true, KeyColumns(1));
+            AddTable(new SAPDataTable("SelectionGroup"), 2, true, KeyColumns(2));
+            AddTable(new SelectionDataDataTable(), 3, true, KeyColumns(3, ("GroupName", typeof(string)), ("GroupDescription", typeof(string))));
+            AddTable(new SAPDataTable("Table3d"), 4, false, KeyColumns(4));
             for (int i = 1; i < Tables.Count; i++)
             {
                 DataColumn[] parentKey = Tables[i - 1].PrimaryKey;
@@ -43,6 +43,18 @@ namespace UtilityForms
                 Array.Copy(Tables[i].PrimaryKey, childKey, childKey.Length);
                 Relations.Add(string.Format("FK_{0}_{1}", Tables[i - 1].TableName, Tables[i].TableName), parentKey, childKey);
             }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The first count key columns, followed by the other columns given.
+        /// </summary>
+        private static (string Name, Type Type)[] KeyColumns(int count, params (string Name, Type Type)[] others)
+        {
+            return KeyColumnNames.Take(count).Select(name => (name, typeof(string))).Concat(others).ToArray();
         }
 
         #endregion
@@ -86,7 +98,7 @@ namespace UtilityForms
         #region Nested types
 
         /// <summary>
-        /// A SAP table, keyed by the first key columns of the chain.
+        /// A SAP table, keyed by the first columns of the key chain.
         /// </summary>
         public class SAPDataTable : ConfigDataTable
         {
@@ -98,19 +110,10 @@ namespace UtilityForms
             }
 
             /// <summary>
-            /// Creates a table keyed by the first keyColumns key columns, with the text columns
-            /// when text is set.
+            /// Creates the table; SAPConfigX adds its columns.
             /// </summary>
-            internal SAPDataTable(string tableName, int keyColumns, bool text) : base(tableName)
+            internal SAPDataTable(string tableName) : base(tableName)
             {
-                for (int i = 0; i < keyColumns; i++)
-                {
-                    AddColumn(KeyColumnNames[i], typeof(string), true);
-                }
-                if (text)
-                {
-                    AddTextColumns();
-                }
             }
 
             /// <summary>
@@ -152,12 +155,10 @@ namespace UtilityForms
         public class SelectionDataDataTable : SAPDataTable
         {
             /// <summary>
-            /// Creates the table's columns.
+            /// Creates the table; SAPConfigX adds its columns.
             /// </summary>
-            public SelectionDataDataTable() : base("SelectionData", 3, true)
+            public SelectionDataDataTable() : base("SelectionData")
             {
-                AddColumn("GroupName", typeof(string));
-                AddColumn("GroupDescription", typeof(string));
             }
 
             /// <summary>

@@ -12,24 +12,24 @@ namespace UtilityForms
     /// The document templates (RTF, spreadsheet and HTML), each stored with its file's bytes, and
     /// the general arrangement documents and drawings.
     /// </summary>
-    public class TemplateDocuments : DataSet
+    public class TemplateDocuments : ConfigDataSet
     {
         #region Constructors
 
         /// <summary>
-        /// Creates the tables. GADocuments and GADrawings columns: PK (key), DocTitle, DocImage.
+        /// Creates the tables; a new template is valid for both products. GADocuments and
+        /// GADrawings columns: PK (key), DocTitle, DocImage.
         /// </summary>
-        public TemplateDocuments()
+        public TemplateDocuments() : base("TemplateDocuments")
         {
-            DataSetName = "TemplateDocuments";
-            Tables.Add(new TemplatesDataTable());
+            AddTable(new TemplatesDataTable(), 1, false, ("PK", typeof(Guid)), ("DocGroup", typeof(int)), ("DocTitle", typeof(string)), ("DocType", typeof(string)),
+                ("LocaleID", typeof(int)), ("Description", typeof(string)), ("DateCreated", typeof(DateTime)), ("DateModified", typeof(DateTime)),
+                ("ValidForValue", typeof(int)), ("Compressed", typeof(bool)), ("DocImage", typeof(byte[])));
+            Templates.ValidForValueColumn.DefaultValue = (int)TemplateValidFor.Both;
+            Templates.Columns["Compressed"].DefaultValue = false;
             foreach (string name in new[] { "GADocuments", "GADrawings" })
             {
-                ConfigDataTable table = new ConfigDataTable(name);
-                table.AddColumn("PK", typeof(Guid), true);
-                table.AddColumn("DocTitle", typeof(string));
-                table.AddColumn("DocImage", typeof(byte[]));
-                Tables.Add(table);
+                AddTable(new ConfigDataTable(name), 1, false, ("PK", typeof(Guid)), ("DocTitle", typeof(string)), ("DocImage", typeof(byte[])));
             }
         }
 
@@ -66,27 +66,15 @@ namespace UtilityForms
         #region Nested types
 
         /// <summary>
-        /// The templates. Columns: PK (key), DocGroup, DocTitle, DocType, LocaleID, Description,
-        /// DateCreated, DateModified, ValidForValue, Compressed, DocImage.
+        /// The templates.
         /// </summary>
         public class TemplatesDataTable : ConfigDataTable<TemplatesRow>
         {
             /// <summary>
-            /// Creates the table's columns; a new template is valid for both products.
+            /// Creates the table; TemplateDocuments adds its columns.
             /// </summary>
             public TemplatesDataTable() : base("Templates")
             {
-                AddColumn("PK", typeof(Guid), true);
-                AddColumn("DocGroup", typeof(int));
-                AddColumn("DocTitle", typeof(string));
-                AddColumn("DocType", typeof(string));
-                AddColumn("LocaleID", typeof(int));
-                AddColumn("Description", typeof(string));
-                AddColumn("DateCreated", typeof(DateTime));
-                AddColumn("DateModified", typeof(DateTime));
-                AddColumn("ValidForValue", typeof(int)).DefaultValue = (int)TemplateValidFor.Both;
-                AddColumn("Compressed", typeof(bool)).DefaultValue = false;
-                AddColumn("DocImage", typeof(byte[]));
             }
 
             /// <summary>

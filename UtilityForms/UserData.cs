@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using CustomItems.UnitsEtc;
 
 namespace UtilityForms
@@ -8,7 +7,7 @@ namespace UtilityForms
     /// A user's data: the product items and the fluids they are sized for; sample data for the
     /// template editor.
     /// </summary>
-    public class UserData : DataSet
+    public class UserData : ConfigDataSet
     {
         #region Constructors
 
@@ -16,18 +15,10 @@ namespace UtilityForms
         /// Creates the tables. Columns: ProductItem (PK key, ProductCode, Description), Fluids
         /// (Fluid key, IsGas).
         /// </summary>
-        public UserData()
+        public UserData() : base("UserData")
         {
-            DataSetName = "UserData";
-            ConfigDataTable productItem = new ConfigDataTable("ProductItem");
-            productItem.AddColumn("PK", typeof(Guid), true);
-            productItem.AddColumn("ProductCode", typeof(string));
-            productItem.AddColumn("Description", typeof(string));
-            Tables.Add(productItem);
-            ConfigDataTable fluids = new ConfigDataTable("Fluids");
-            fluids.AddColumn("Fluid", typeof(string), true);
-            fluids.AddColumn("IsGas", typeof(bool));
-            Tables.Add(fluids);
+            AddTable(new ConfigDataTable("ProductItem"), 1, false, ("PK", typeof(Guid)), ("ProductCode", typeof(string)), ("Description", typeof(string)));
+            AddTable(new ConfigDataTable("Fluids"), 1, false, ("Fluid", typeof(string)), ("IsGas", typeof(bool)));
         }
 
         #endregion
