@@ -171,44 +171,81 @@ namespace Application_Configurator
             if( item == cmbDataEnglishUK )
             {
 
-                SetSolveDPLanguage( Languages._ENGLISH_UK );
+                SetLanguage( Languages._ENGLISH_UK );
                 return;
 
             }
             if( item == cmbDataEnglishUS )
             {
 
-                SetSolveDPLanguage( Languages._ENGLISH_US );
+                SetLanguage( Languages._ENGLISH_US );
                 return;
 
             }
             if( item == cmbDataFrench )
             {
 
-                SetSolveDPLanguage( Languages._FRENCH );
+                SetLanguage( Languages._FRENCH );
                 return;
 
             }
             if( item == cmbDataGerman )
             {
 
-                SetSolveDPLanguage( Languages._GERMAN );
+                SetLanguage( Languages._GERMAN );
                 return;
 
             }
             if( item == cmbDataSpanish )
             {
 
-                SetSolveDPLanguage( Languages._SPANISH );
+                SetLanguage( Languages._SPANISH );
                 return;
 
             }
             if( item == cmbDataRussian )
             {
 
-                SetSolveDPLanguage( Languages._RUSSIAN );
+                SetLanguage( Languages._RUSSIAN );
                 return;
 
+            }
+
+        }
+
+
+        /// <summary>
+        /// Shows the data of the chosen product in the given language.
+        /// </summary>
+        private bool SetLanguage( Languages lang )
+        {
+
+            switch( _prodType )
+            {
+                case ProductType.CompactMaster:
+                    return SetCompactLanguage( lang );
+                case ProductType.MeasurementOrifice:
+                    return SetOrificeLanguage( lang );
+                case ProductType.Nozzle:
+                    return SetNozzleLanguage( lang );
+                case ProductType.OrificeCarriers:
+                    return SetCarrierLanguage( lang );
+                case ProductType.OrificeMeterRuns:
+                    return SetMeterRunsLanguage( lang );
+                case ProductType.PurgeMeter:
+                    return SetPurgeMeterLanguage( lang );
+                case ProductType.RestrictionOrifice:
+                    return SetRestrictionLanguage( lang );
+                case ProductType.StackCalc:
+                    return SetStackCalcLanguage( lang );
+                case ProductType.Torbar:
+                    return SetTorbarLanguage( lang );
+                case ProductType.Venturi:
+                    return SetVenturiLanguage( lang );
+                case ProductType.Wedge:
+                    return SetWedgeLanguage( lang );
+                default:
+                    return SetSolveDPLanguage( lang );
             }
 
         }

@@ -65,14 +65,12 @@ namespace Application_Configurator
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
             {
-                // btnOK's DialogResult is OK, so without resetting it to None the dialog would
-                // still close with OK after the user answers No.
-                DialogResult = DialogResult.None;
                 return;
             }
 
-            // Close with OK.
-            Close();
+            // Close with OK; btnOK has no DialogResult of its own, which would close the dialog
+            // before the question is asked.
+            DialogResult = DialogResult.OK;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -152,7 +150,6 @@ namespace Application_Configurator
             // btnOK
             // 
             btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btnOK.DialogResult = DialogResult.OK;
             btnOK.Location = new Point(116, 181);
             btnOK.Name = "btnOK";
             btnOK.Size = new Size(75, 23);

@@ -19,6 +19,7 @@ namespace Tests
     {
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private readonly Timer timer = new Timer { Interval = 50 };
+        private readonly List<Form> busy = new List<Form>();
 
         /// <summary>The program's window.</summary>
         public readonly frmMain Form;
@@ -142,31 +143,42 @@ namespace Tests
 
         private void OnTick(object sender, EventArgs e)
         {
-            foreach (Form f in Application.OpenForms)
+            // The newest open dialog is answered; one being answered may open another in turn.
+            Form f = null;
+            foreach (Form open in Application.OpenForms)
             {
-                if (f == Form || !f.Visible || !f.Modal)
+                if (open != Form && open.Visible && open.Modal && !busy.Contains(open))
                 {
-                    continue;
+                    f = open;
                 }
-                timer.Stop();
-                try
-                {
-                    if (answers.Count > 0)
-                    {
-                        answers.Dequeue()(f);
-                    }
-                    else
-                    {
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        Unexpected.Add(f.Text + ": " + (text != null ? text.GetValue(f) : f.GetType().Name));
-                        (FindButton(f, "Cancel") ?? FindButton(f, "OK") ?? FindButton(f, "No")).PerformClick();
-                    }
-                }
-                finally
-                {
-                    timer.Start();
-                }
+            }
+            if (f == null)
+            {
                 return;
+            }
+            // Answered outside the tick, so the timer keeps ticking in the dialogs the answer opens.
+            busy.Add(f);
+            Form.BeginInvoke(new Action(() => AnswerDialog(f)));
+        }
+
+        private void AnswerDialog(Form f)
+        {
+            try
+            {
+                if (answers.Count > 0)
+                {
+                    answers.Dequeue()(f);
+                }
+                else
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Unexpected.Add(f.Text + ": " + (text != null ? text.GetValue(f) : f.GetType().Name));
+                    (FindButton(f, "Cancel") ?? FindButton(f, "OK") ?? FindButton(f, "No")).PerformClick();
+                }
+            }
+            finally
+            {
+                busy.Remove(f);
             }
         }
 
