@@ -811,7 +811,7 @@ namespace Application_Configurator
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(876, 30);
             this.label2.TabIndex = 1;
-            this.label2.Text = "On the next page pick Load to open a saved configuration package, or press Next and pick Import to read the product's CSV data files.";
+            this.label2.Text = "On the next page pick the product: its button opens a saved configuration package; cancel that to start from its CSV data files, which the page after reads.";
             // 
             // label3
             // 
@@ -841,7 +841,7 @@ namespace Application_Configurator
             this.wizardLoadConfigXML.Controls.Add(this.prgBarLoadXML);
             this.wizardLoadConfigXML.Location = new System.Drawing.Point(0, 56);
             this.wizardLoadConfigXML.Name = "wizardLoadConfigXML";
-            this.wizardLoadConfigXML.PageDescription = "Pick the product whose saved package (XML) you want to open, or press Next to import CSV files";
+            this.wizardLoadConfigXML.PageDescription = "Pick the product and open its saved package (XML); cancel to import its CSV files on the next page instead";
             this.wizardLoadConfigXML.PageTitle = "Load a configuration package";
             this.wizardLoadConfigXML.Size = new System.Drawing.Size(900, 547);
             this.wizardLoadConfigXML.TabIndex = 1;
@@ -1008,7 +1008,7 @@ namespace Application_Configurator
             this.wizardImportCSV.Controls.Add(this.prgBarImportCSV);
             this.wizardImportCSV.Location = new System.Drawing.Point(0, 56);
             this.wizardImportCSV.Name = "wizardImportCSV";
-            this.wizardImportCSV.PageDescription = "Pick the product whose CSV data files you want to read";
+            this.wizardImportCSV.PageDescription = "Read the CSV data files of the product picked on the previous page";
             this.wizardImportCSV.PageTitle = "Import CSV data files";
             this.wizardImportCSV.Size = new System.Drawing.Size(900, 547);
             this.wizardImportCSV.TabIndex = 2;
