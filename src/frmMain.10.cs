@@ -254,8 +254,7 @@ namespace Application_Configurator
                 // dsConfig is cleared only after a successful write. If the write throws, the
                 // catch returns false and the assembled documents stay in dsConfig.
                 dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
-                // This clears all of dsConfig, not just Store as the load does.
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
                 AddToProgress("Complete");
                 return true;
             }
@@ -690,7 +689,7 @@ namespace Application_Configurator
 
                 AddToProgress("Saving result");
                 dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
                 AddToProgress("Complete");
                 return true;
             }

@@ -390,7 +390,7 @@ namespace Application_Configurator
                 dsConfig.WriteXml(fname, XmlWriteMode.WriteSchema);
                 // The combined data set is emptied after writing so the serialized copies are not
                 // kept in memory.
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
 
                 AddToProgress("Complete");
                 return true;

@@ -289,7 +289,7 @@ namespace Application_Configurator
                 // leaves the file on disk as it was.
                 dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
                 // Packed documents are dropped after writing to free the memory they used.
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
 
                 AddToProgress("Complete");
 

@@ -210,7 +210,7 @@ namespace Application_Configurator
                 dsConfig.WriteXml(spath, XmlWriteMode.WriteSchema);
                 // The store is only a staging area for this write and is emptied once the file is
                 // on disk.
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
 
                 AddToProgress("Complete");
             }

@@ -640,7 +640,7 @@ namespace Application_Configurator
                 dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
                 // Clearing after the write frees the copies of the sections; the data sets they
                 // came from stay filled.
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
 
                 AddToProgress("Complete");
                 return true;

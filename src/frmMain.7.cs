@@ -180,7 +180,7 @@ namespace Application_Configurator
                 // The whole package goes to disk in one write only after every section is built. A
                 // failure part way through therefore leaves the existing file as it was.
                 dsConfig.WriteXml(fname, XmlWriteMode.WriteSchema);
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
 
                 AddToProgress("Complete");
                 return true;
@@ -560,7 +560,7 @@ namespace Application_Configurator
                 // A single write happens after all sections are built, so a failure before this
                 // point leaves the file on disk as it was.
                 dsConfig.WriteXml(fname, XmlWriteMode.WriteSchema);
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
 
                 AddToProgress("Complete");
                 return true;

@@ -487,7 +487,7 @@ namespace Application_Configurator
                 // dsConfig is cleared only after the file is written. If the write throws, the
                 // packed data stays in memory until the next save clears the store.
                 dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
                 AddToProgress("Complete");
                 return true;
             }

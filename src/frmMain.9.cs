@@ -192,7 +192,7 @@ namespace Application_Configurator
         dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
         // Clearing after the write releases the section copies held in memory. A failed write
         // skips this step, because the exception goes straight to the catch.
-        dsConfig.Clear();
+        dsConfig.Store.Clear();
 
         AddToProgress("Complete");
         return true;
@@ -553,7 +553,7 @@ namespace Application_Configurator
         AddToProgress("Saving result");
         // The container is written once, with all of its sections.
         dsConfig.WriteXml(fname, System.Data.XmlWriteMode.WriteSchema);
-        dsConfig.Clear();
+        dsConfig.Store.Clear();
 
         AddToProgress("Complete");
         return true;

@@ -865,7 +865,7 @@ namespace Application_Configurator
 
                 AddToProgress("Saving result");
                 dsConfig.WriteXml(sFile, XmlWriteMode.WriteSchema);
-                dsConfig.Clear();
+                dsConfig.Store.Clear();
                 AddToProgress("Complete");
                 return true;
             }

@@ -106,6 +106,8 @@ namespace Tests
             app.Page(4);
             app.Answer(Version(1.1, "first"), AppDriver.File(package)).Click("btnSaveTorbarXML");
             Assert.Equal(1, History(package));
+            // The saved history stays in memory, so the next save starts from version 1.1.
+            Assert.Equal(1.1, app.Get<CustomItems.DataStore>("dsConfig").GetVersion());
             app.Get<SAPConfigX>("dsSAP").Product.Rows[0]["ShortName"] = "changed";
 
             app.Page(1);
