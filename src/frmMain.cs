@@ -236,7 +236,12 @@ namespace Application_Configurator
 				case 0:
 				case 1:
 				case 2:
+					break;
 				case 3:
+					// Leaving the edit page unbinds the grid: a load or import clears and refills the
+					// tables, and a grid still bound to an emptied table adds a blank new row to it.
+					gridView.DataSource = null;
+					break;
 				case 4:
 				case 5:
 				case 6:

@@ -199,6 +199,22 @@ namespace CustomItems.UnitsEtc
 
         #endregion
 
+        #region Reset
+
+        /// <summary>
+        /// Drops the rows, columns and constraints, and rebuilds the default view so that it shows
+        /// the rows added afterwards (Mono leaves an existing default view without them).
+        /// </summary>
+        public override void Reset()
+        {
+            base.Reset();
+            DataViewRowState filter = DefaultView.RowStateFilter;
+            DefaultView.RowStateFilter = DataViewRowState.None;
+            DefaultView.RowStateFilter = filter;
+        }
+
+        #endregion
+
         #region Typed rows
 
         /// <summary>
