@@ -32,6 +32,9 @@ namespace ProductDocumentEditor
         public frmEditor(EditorType editorType)
         {
             InitializeComponent();
+            // Mono's rich text box can fail laying out a document set before its handle exists
+            // (a font with accented text), so the handle is made first.
+            _ = txtDocument.Handle;
         }
 
         #endregion

@@ -75,8 +75,20 @@ namespace Application_Configurator
         }
 
         /// <summary>
-        /// Replaces the stored ValidFor flags with readable product names, only in the
-        /// ValidForValue column. Other columns keep default formatting.
+        /// Hands a double-click on a row header to gridTemplates_RowHeaderMouseDoubleClick, as
+        /// Mono's grid raises no RowHeaderMouseDoubleClick.
+        /// </summary>
+        private void gridTemplates_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            var hit = gridTemplates.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+                gridTemplates_RowHeaderMouseDoubleClick(sender, new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+        }
+
+        /// <summary>
+        /// Replaces the stored ValidFor flags with readable product names in the ValidForValue
+        /// column, and the stored group and language numbers with their lookup descriptions.
+        /// Other columns keep default formatting.
         /// </summary>
         private void gridTemplates_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -85,6 +97,19 @@ namespace Application_Configurator
                 var rw = GetTemplatesRowFromGrid(e.RowIndex);
                 if (rw == null)
                     return;
+
+                // Mono's combo cells show the stored value, not the item's description.
+                var cboColumn = gridTemplates.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+                if (cboColumn != null)
+                {
+                    foreach (DataRowView rwLkup in (DataView)cboColumn.DataSource)
+                        if (Equals(rwLkup[cboColumn.ValueMember], e.Value))
+                        {
+                            e.Value = rwLkup[cboColumn.DisplayMember];
+                            e.FormattingApplied = true;
+                        }
+                    return;
+                }
 
                 var sColName = gridTemplates.Columns[e.ColumnIndex].Name;
 
@@ -388,6 +413,7 @@ namespace Application_Configurator
                 rwTemplate.ValidFor = TemplateValidFor.Both;
                 rwTemplate.DocGroup = (int)DocumentGroup.ForExport;
                 rwTemplate.DocTitle = "New template";
+                rwTemplate.DocType = "rtf";
                 rwTemplate.Description = "New template";
                 rwTemplate.DateCreated = DateTime.Now;
             }

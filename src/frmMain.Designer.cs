@@ -2245,6 +2245,7 @@ namespace Application_Configurator
             // 
             // gridTemplates
             // 
+            this.gridTemplates.AllowUserToAddRows = false;
             this.gridTemplates.AutoGenerateColumns = false;
             this.gridTemplates.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridTemplates.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -2267,7 +2268,7 @@ namespace Application_Configurator
             this.gridTemplates.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridTemplates_CellValueChanged);
             this.gridTemplates.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.gridTemplates_ColumnHeaderMouseClick);
             this.gridTemplates.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.gridTemplates_DataError);
-            this.gridTemplates.RowHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.gridTemplates_RowHeaderMouseDoubleClick);
+            this.gridTemplates.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.gridTemplates_MouseDoubleClick);
             // 
             // docGroupColumn
             // 
@@ -2420,6 +2421,7 @@ namespace Application_Configurator
             // 
             // gridBusinessRules
             // 
+            this.gridBusinessRules.AllowUserToAddRows = false;
             this.gridBusinessRules.AutoGenerateColumns = false;
             this.gridBusinessRules.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridBusinessRules.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {

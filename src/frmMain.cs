@@ -119,6 +119,8 @@ namespace Application_Configurator
 					// the current location is left alone.
 					if (tmpScreen.WorkingArea.Contains(Properties.Settings.Default.MainWindowLocation))
 					{
+						// Mono centres a CenterScreen form after Load, which would undo this.
+						this.StartPosition = FormStartPosition.Manual;
 						this.Location = Properties.Settings.Default.MainWindowLocation;
 						break;
 					}
