@@ -34,6 +34,8 @@ namespace Tests
         {
             Directory.CreateDirectory(DataDir);
             Settings["ProbeConfigDataDir"] = DataDir;
+            // Mono's file dialogs open on the folder used last, which an earlier test has deleted.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "LastFolder", DataDir });
             Form = new frmMain();
             Form.Show();
             Application.DoEvents();

@@ -41,10 +41,6 @@ namespace Tests
 
         // Mono's file dialogs start on the last folder used (here a deleted test folder) when the
         // program gives none that exists, and then warn on Open or Save.
-        private static void StartFileDialogsIn(string dir)
-        {
-            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "LastFolder", dir });
-        }
 
         private static TemplateDocuments.TemplatesRow Row(TemplateDocuments ds, string title)
         {
@@ -112,7 +108,6 @@ namespace Tests
                 user.Fluids.Rows.Add("Water", false);
                 user.WriteXml(userFile);
                 TemplateDocuments ds = Import(app, "ForExport.Quote.1036.DRAVEVIO.rtf", FrenchRtf);
-                StartFileDialogsIn(app.DataDir);
                 string seen = null;
                 Action<Form> edit(string text, TemplateValidFor validFor) => f =>
                 {
@@ -212,7 +207,6 @@ namespace Tests
                     app.Call("ConfigureForProductType", ProductType.Torbar);
                     Import(app, "Letter.rtf", "{\\rtf1 L}");
                     string package = Path.Combine(app.DataDir, "TorbarData.XML");
-                    StartFileDialogsIn(app.DataDir);
                     app.Answer(AppDriver.Press(answer), f =>
                     {
                         ((DevComponents.Editors.DoubleInput)f.Controls.Find("dblVersion", true)[0]).Value = 1.1;
