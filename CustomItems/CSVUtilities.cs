@@ -129,7 +129,10 @@ namespace CustomItems
             return ExportWithHeaders(dt, ColumnMap(dt), null);
         }
 
-        private static NameValueCollection ColumnMap(DataTable dt)
+        /// <summary>
+        /// Maps every column of a table: CSV header to column name.
+        /// </summary>
+        internal static NameValueCollection ColumnMap(DataTable dt)
         {
             NameValueCollection map = new NameValueCollection();
             foreach (DataColumn column in dt.Columns)

@@ -91,12 +91,7 @@ namespace CustomItems.UnitsEtc
         /// </summary>
         public NameValueCollection GetColumnsForImportExport()
         {
-            NameValueCollection nvc = new NameValueCollection();
-            foreach (DataColumn column in Columns)
-            {
-                nvc.Add(column.ColumnName, column.ColumnName);
-            }
-            return nvc;
+            return CSVUtilities.ColumnMap(this);
         }
 
         /// <summary>
