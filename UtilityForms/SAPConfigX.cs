@@ -170,7 +170,7 @@ namespace UtilityForms
             {
                 foreach (DataRow row in Rows)
                 {
-                    DataRow group = row.RowState == DataRowState.Deleted ? null : row.GetParentRow(ParentRelations[0]);
+                    DataRow group = row.RowState == DataRowState.Deleted ? null : row.GetParentRows(ParentRelations[0]).FirstOrDefault();
                     if (group == null)
                     {
                         continue;

@@ -294,8 +294,8 @@ namespace Application_Configurator
 
 
         /// <summary>
-        /// Empties the loaded unit and data sets. dsSAP, dsTemplates and dsConfig are not cleared
-        /// here.
+        /// Empties the loaded unit and data sets, the package store and its version history, the
+        /// SAP data and the templates.
         /// </summary>
         private void ClearDatasets()
         {
@@ -327,6 +327,14 @@ namespace Application_Configurator
             dsListsAndSettings.Clear();
             dsHelp.Clear();
             dsTxtStrs.Clear();
+            dsConfig.Clear();
+            dsTemplates.Clear();
+            dsSAP.Clear();
+            dsCarrierData.Clear();
+            dsFPD175Data.Clear();
+            dsMeterRunsData.Clear();
+            dsNozzleData.Clear();
+            dsPurgeMeterData.Clear();
 
         }
 

@@ -581,6 +581,7 @@ namespace Application_Configurator
             {
                 //Units
                 uPressure.UpdateLanguage(dsTxtStrs, lang);
+                uDiffPress.UpdateLanguage(dsTxtStrs, lang);
                 uTemperature.UpdateLanguage(dsTxtStrs, lang);
                 uDensity.UpdateLanguage(dsTxtStrs, lang);
                 uFlow.UpdateLanguage(dsTxtStrs, lang);
@@ -588,6 +589,7 @@ namespace Application_Configurator
                 uVelocity.UpdateLanguage(dsTxtStrs, lang);
                 uViscosity.UpdateLanguage(dsTxtStrs, lang);
                 uMass.UpdateLanguage(dsTxtStrs, lang);
+                uParticulate.UpdateLanguage(dsTxtStrs, lang);
                 //lookups
                 dsFluids.FluidCategory.UpdateLanguage(dsTxtStrs, lang);
                 dsFluids.FluidLibrary.UpdateLanguage(dsTxtStrs, lang);
@@ -620,9 +622,9 @@ namespace Application_Configurator
             switch (productType)
             {
                 case ProductType.IseProbe:
-                    return Path.Combine(Settings.Default.ProbeConfigDataDir, "Configuration");
+                    return Path.Combine(Environment.CurrentDirectory, Settings.Default.ProbeConfigDataDir, "Configuration");
                 default:
-                    return Path.Combine(Settings.Default.ProbeConfigDataDir, productType.ToString());
+                    return Path.Combine(Environment.CurrentDirectory, Settings.Default.ProbeConfigDataDir, productType.ToString());
             }
         }
 

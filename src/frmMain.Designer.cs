@@ -1185,6 +1185,7 @@ namespace Application_Configurator
             // 
             // gridView
             // 
+            this.gridView.AllowUserToAddRows = false;
             this.gridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridView.Location = new System.Drawing.Point(0, 36);

@@ -337,6 +337,7 @@ namespace Application_Configurator
                 dlgSave.Description = "Select folder to export HTML Result templates to";
                 if (dlgSave.ShowDialog(this) != DialogResult.OK) { return false; }
                 sFilter = dlgSave.SelectedPath;
+                Directory.CreateDirectory(sFilter);
                 if (!sFilter.EndsWith("\\")) { sFilter = sFilter + "\\"; }
                 foreach (TemplatesRow r in dtTemplates)
                 {
@@ -444,6 +445,7 @@ namespace Application_Configurator
                 dlgSave.Description = "Select folder to export " + dt.TableName + " images to";
                 if (dlgSave.ShowDialog(this) != DialogResult.OK) { return false; }
                 sFilter = dlgSave.SelectedPath;
+                Directory.CreateDirectory(sFilter);
                 if (!sFilter.EndsWith("\\")) { sFilter = sFilter + "\\"; }
                 // Tables without the GUID column have nothing to export; this returns false after
                 // the user has already picked a folder.
@@ -539,6 +541,7 @@ namespace Application_Configurator
                 dlgSave.Description = "Select folder to export (global) Images to";
                 if (dlgSave.ShowDialog(this) != DialogResult.OK) { return false; }
                 sFilter = dlgSave.SelectedPath;
+                Directory.CreateDirectory(sFilter);
                 if (!sFilter.EndsWith("\\")) { sFilter = sFilter + "\\"; }
                 foreach (TextStrings.StringsRow t in dsT.Strings)
                 {

@@ -52,6 +52,8 @@ namespace Tests
         [Fact]
         public void ImportShowsEachTableInTheGridAndAnEditMarksTheDataUnsaved()
         {
+            // An empty data folder setting is the current folder.
+            AppDriver.Settings["ProbeConfigDataDir"] = string.Empty;
             Import();
             Assert.Contains("Images (Logos etc.)", app.Get<TextBox>("txtProgressImportCSV").Text);
             Assert.Equal("T1", app.Get<TorbarDesignData>("dsTorbarData").TorbarData.Rows[0]["Model"]);
@@ -131,6 +133,14 @@ namespace Tests
             Assert.True(keptOpen);
             Assert.Equal(2, History(package));
             Assert.Equal(1, History(Path.ChangeExtension(package, ".bak")));
+
+            // The next product starts at version 0 with none of Torbar's history or templates.
+            app.Page(0);
+            ProductJobTests.PrepareCarriers(app, string.Empty);
+            app.Answer(AppDriver.Press("Cancel"), AppDriver.Press("Cancel")).Click("btnImportCarriersCSV");
+            Assert.Equal(0, app.Get<CustomItems.DataStore>("dsConfig").GetVersion());
+            Assert.Empty(app.Get<CustomItems.DataStore>("dsConfig").VersionHistory);
+            Assert.Empty(app.Get<TemplateDocuments>("dsTemplates").Templates);
             Assert.Empty(app.Unexpected);
             Assert.Equal(0, app.Pending);
         }
@@ -143,8 +153,10 @@ namespace Tests
             Directory.Delete(torbar, true);
             Directory.CreateDirectory(torbar);
             app.Page(5);
-            app.Answer(AppDriver.Press("OK"), NewFolder("HTMLResults"), NewFolder("Images")).Click("btnExportTorbarCSV");
+            // The HTML and image folders the dialogs offer do not exist yet: the export makes them.
+            app.Answer(AppDriver.Press("OK"), AppDriver.Press("OK"), AppDriver.Press("OK")).Click("btnExportTorbarCSV");
             Assert.True(File.Exists(Path.Combine(torbar, "HTMLResults", "Result_2057.html")));
+            Assert.True(File.Exists(Path.Combine(torbar, "Images", "Logo.png")));
             Import();
             Assert.Equal(imported, Data());
             Assert.Empty(app.Unexpected);
@@ -217,18 +229,6 @@ namespace Tests
                 SetVersion(f, version);
                 ((frmVersionAndChangeNotes)f).ChangeNotes = notes;
                 AppDriver.Press("OK")(f);
-            };
-        }
-
-        /// <summary>
-        /// Makes a folder in the product folder and chooses it in the folder dialog.
-        /// </summary>
-        private Action<Form> NewFolder(string name)
-        {
-            return f =>
-            {
-                Directory.CreateDirectory(Path.Combine(torbar, name));
-                AppDriver.Folder(Path.Combine(torbar, name))(f);
             };
         }
 

@@ -17,7 +17,7 @@ namespace Tests
         /// Writes the carriers' CSV files (the shared tables with headers only) and picks the
         /// product; the program runs from the data folder, so the package dialogs open there.
         /// </summary>
-        private static void PrepareCarriers(AppDriver app, string recovery)
+        internal static void PrepareCarriers(AppDriver app, string recovery)
         {
             string dir = Path.Combine(app.DataDir, "OrificeCarriers");
             Directory.CreateDirectory(dir);

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,8 +11,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The SolveDP rules the generic data job tests do not reach: the steam table's own CSV layout
-    /// and the 2-D lookup tables, whose columns a package load rebuilds.
+    /// The SolveDP rules the generic data job tests do not reach: the steam table's own CSV layout,
+    /// the 2-D lookup tables, whose columns a package load rebuilds, and the language switch.
     /// </summary>
     public class SolveDPJobTests
     {
@@ -52,7 +53,7 @@ namespace Tests
                     app.Page(3);
                     app.Get<ComboBox>("cmbGridSolveDP").SelectedItem = app.Get<ComboItem>("cmbDataPipeSizes");
                     DataGridView grid = app.Get<DataGridView>("gridView");
-                    Assert.Equal(3, grid.Rows.Count);
+                    Assert.Equal(2, grid.Rows.Count);
                     app.Page(4);
                     app.Answer(f => { f.Controls.OfType<DoubleInput>().Single().Value = 1; AppDriver.Press("OK")(f); }, AppDriver.File(package)).Click("btnSaveApplConfigXML");
                     app.Page(1);
@@ -60,7 +61,7 @@ namespace Tests
                     Assert.Contains("Pipe sizes" + Environment.NewLine + "Flange sizes", app.Get<TextBox>("txtProgressLoadXML").Text);
                     Assert.Contains("Version: 1", app.Get<TextBox>("txtProgressLoadXML").Text);
                     app.Page(3);
-                    Assert.Equal(new[] { "DN50", "DN100", null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Size"].Value as string));
+                    Assert.Equal(new[] { "DN50", "DN100" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Size"].Value as string));
                     Assert.Equal(4, table.PressTempDensity.Count);
                     Assert.Empty(app.Unexpected);
                     Assert.Equal(0, app.Pending);
@@ -69,6 +70,35 @@ namespace Tests
                 {
                     Environment.CurrentDirectory = startFolder;
                 }
+            }
+        }
+
+        [Fact]
+        public void LanguageSwitchShowsTheChosenLanguageInEveryUnitSet()
+        {
+            using (AppDriver app = new AppDriver())
+            {
+                app.Page(1);
+                app.Answer(AppDriver.Press("Cancel")).Click("btnLoadApplConfigXML");
+                TextStrings strings = app.Get<TextStrings>("dsTxtStrs");
+                string[] sets = { "uPressure", "uDiffPress", "uParticulate" };
+                foreach (string name in sets)
+                {
+                    UnitsDataSet units = app.Get<UnitsDataSet>(name);
+                    DataRow row = units.Tables[0].NewRow();
+                    row["Unit"] = name;
+                    row[ConfigDataTable.ShortNameColumnName] = "UK";
+                    units.Tables[0].Rows.Add(row);
+                    units.CreateUKTextStrings(strings);
+                    TextStrings.StringsRow french = strings.Strings.NewStringsRow();
+                    french.PK = (Guid)row[TextStrings.TextStringsName];
+                    french.LocaleID = (int)Languages._FRENCH;
+                    french.ShortName = "FR";
+                    strings.Strings.AddStringsRow(french);
+                }
+                app.Get<ComboBox>("cmbLanguage").SelectedItem = app.Get<ComboItem>("cmbDataFrench");
+                Assert.All(sets, name => Assert.Equal("FR", app.Get<UnitsDataSet>(name).Tables[0].Rows[0][ConfigDataTable.ShortNameColumnName]));
+                Assert.Empty(app.Unexpected);
             }
         }
     }

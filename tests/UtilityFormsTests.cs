@@ -138,6 +138,12 @@ namespace Tests
             Assert.Equal("Bride", part["GroupName"]);
             Assert.Equal("Bride de raccordement", part["GroupDescription"]);
             Assert.Equal(DataRowState.Unchanged, part.RowState);
+
+            // A package holding a duplicate group key: the first of the two groups is taken.
+            ds.EnforceConstraints = false;
+            ds.SelectionGroup.Rows.Add("P1", "G1")[ConfigDataTable.ShortNameColumnName] = "Second";
+            ds.SelectionData.UpdateGroupNameDesc();
+            Assert.Equal("Bride", part["GroupName"]);
         }
 
         [Fact]
