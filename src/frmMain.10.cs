@@ -368,7 +368,7 @@ namespace Application_Configurator
             }
             finally {
                 // The language is always reset to UK, even when the import fails partway.
-                SetSolveDPLanguage(Languages._ENGLISH_UK);
+                SetVenturiLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

@@ -174,7 +174,7 @@ namespace Application_Configurator
             finally
             {
                 // language to English (UK) always first language
-                SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
+                SetRestrictionLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
                 // The finally block restores UK as the language and hides progress on success, on
                 // failure and on the early return.
                 HideProgress();

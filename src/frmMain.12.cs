@@ -507,7 +507,7 @@ namespace Application_Configurator
             finally
             {
                 //reset language
-                SetSolveDPLanguage(Languages._ENGLISH_UK);
+                SetWedgeLanguage(Languages._ENGLISH_UK);
 
                 HideProgress();
             }

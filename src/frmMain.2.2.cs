@@ -462,7 +462,7 @@ namespace Application_Configurator
             finally
             {
                 // language to English (UK) always first language
-                SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
+                SetTorbarLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

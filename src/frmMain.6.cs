@@ -151,8 +151,8 @@ namespace Application_Configurator
             }
             finally
             {
-                // Set designtime user settings to English and corresponding SolveDP strings
-                this.SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
+                // Set designtime user settings to English and corresponding Compact strings
+                this.SetCompactLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
 
                 this.HideProgress();
             }
@@ -763,8 +763,8 @@ namespace Application_Configurator
             }
             finally
             {
-                // Set designtime user settings to English and corresponding SolveDP strings
-                this.SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
+                // Set designtime user settings to English and corresponding Stack Calc strings
+                this.SetStackCalcLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK);
 
                 this.HideProgress();
             }

@@ -279,7 +279,7 @@ namespace Application_Configurator
             {
                 // This runs on both success and failure, so the language is set back to UK however
                 // the import ends.
-                SetSolveDPLanguage(Languages._ENGLISH_UK);
+                SetOrificeLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

@@ -126,9 +126,9 @@ namespace Application_Configurator
             }
             finally
             {
-                // The SolveDP language is reset to UK English on every exit path, whether the
+                // The carrier language is reset to UK English on every exit path, whether the
                 // import succeeded, failed or returned early.
-                SetSolveDPLanguage(Languages._ENGLISH_UK);
+                SetCarrierLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }
@@ -588,9 +588,9 @@ namespace Application_Configurator
             }
             finally
             {
-                // The SolveDP language is reset to UK English on every exit path, whether the
+                // The meter runs language is reset to UK English on every exit path, whether the
                 // import succeeded, failed or returned early.
-                SetSolveDPLanguage(Languages._ENGLISH_UK);
+                SetMeterRunsLanguage(Languages._ENGLISH_UK);
                 HideProgress();
             }
         }

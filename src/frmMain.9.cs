@@ -272,7 +272,7 @@ namespace Application_Configurator
         MessageBox.Show(Application_Configurator.Properties.Resources.ErrorLoadData, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
       }
-      finally { SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK); HideProgress(); }
+      finally { SetNozzleLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK); HideProgress(); }
     }
 
     // Set UK strings
@@ -621,7 +621,7 @@ namespace Application_Configurator
         MessageBox.Show(Application_Configurator.Properties.Resources.ErrorLoadData, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         return false;
       }
-      finally { SetSolveDPLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK); HideProgress(); }
+      finally { SetPurgeMeterLanguage(CustomItems.UnitsEtc.Languages._ENGLISH_UK); HideProgress(); }
     }
 
     // Set PurgeMeter UK strings

@@ -21,6 +21,7 @@ namespace Application_Configurator
     {
         private bool ImportWaterSteamData(string filename)
         {
+            DataSet dsOld = dsWaterSteam.Copy();
             try
             {
                 using (StreamReader sr = new StreamReader(filename, Encoding.Default))
@@ -44,8 +45,8 @@ namespace Application_Configurator
                     MatchCollection mtch4 = rx.Matches(sl4);
 
                     List<SteamTable.HeaderInfoRow> HIrows = new List<SteamTable.HeaderInfoRow>();
-                    // Clearing the whole data set before parsing means a failure part-way through
-                    // leaves the tables partly filled, not restored to their previous contents.
+                    // The whole data set is cleared before parsing; a failure part-way through
+                    // restores the previous contents (see below).
                     dsWaterSteam.Clear();
 
                     // Loop starts at 1 because field 0 of each header line is its caption; each
@@ -127,6 +128,8 @@ namespace Application_Configurator
             }
             catch (Exception e)
             {
+                dsWaterSteam.Clear();
+                dsWaterSteam.Merge(dsOld);
                 ErrorHandling.ErrorReporter("ImportWaterSteamData", e, true);
                 return false;
             }
@@ -192,10 +195,10 @@ namespace Application_Configurator
                             SteamTable.HeaderInfoRow HIr = (SteamTable.HeaderInfoRow)drv.Row;
                             if (HIr.RowState != DataRowState.Deleted)
                             {
-                                sl1.AppendFormat(",{0}", HIr.Pressure_PaA);
-                                sl2.AppendFormat(",{0}", HIr.SaturationTemperature_K);
-                                sl3.AppendFormat(",{0}", HIr.LiquidDensityAtSatTemp_kgm3);
-                                sl4.AppendFormat(",{0}", HIr.VapourDensityAtSatTemp_kgm3);
+                                sl1.AppendFormat(CultureInfo.InvariantCulture, ",{0}", HIr.Pressure_PaA);
+                                sl2.AppendFormat(CultureInfo.InvariantCulture, ",{0}", HIr.SaturationTemperature_K);
+                                sl3.AppendFormat(CultureInfo.InvariantCulture, ",{0}", HIr.LiquidDensityAtSatTemp_kgm3);
+                                sl4.AppendFormat(CultureInfo.InvariantCulture, ",{0}", HIr.VapourDensityAtSatTemp_kgm3);
                             }
                         }
                     }
@@ -221,10 +224,10 @@ namespace Application_Configurator
                                 // compared with NumberFormatParse.Equal instead of ==.
                                 if (!NumberFormatParse.Equal(LastTemp, PTDr.Temperature_K))
                                 {
-                                    swrtr.Write("{0}{1}", Environment.NewLine, PTDr.Temperature_K);
+                                    swrtr.Write(string.Format(CultureInfo.InvariantCulture, "{0}{1}", Environment.NewLine, PTDr.Temperature_K));
                                     LastTemp = PTDr.Temperature_K;
                                 }
-                                swrtr.Write(",{0}", PTDr.Density_kgm3);
+                                swrtr.Write(string.Format(CultureInfo.InvariantCulture, ",{0}", PTDr.Density_kgm3));
                             }
                         }
                     }
@@ -275,18 +278,18 @@ namespace Application_Configurator
                             //seek locale after underscore
                             if (sTitle.Contains("_"))
                             {
-                                // Everything after the first underscore must be an integer. A
+                                // Everything after the last underscore must be an integer. A
                                 // suffix of 0 maps to English. A suffix that is not a number
                                 // leaves iLocale at 0, because TryParse sets its out value to 0 on
                                 // failure. Example: "Report_1033" gives title "Report" and locale
                                 // 1033.
-                                if (int.TryParse(sTitle.Substring(sTitle.IndexOf("_", StringComparison.OrdinalIgnoreCase) + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out iLocale) && iLocale == 0)
+                                if (int.TryParse(sTitle.Substring(sTitle.LastIndexOf("_", StringComparison.OrdinalIgnoreCase) + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out iLocale) && iLocale == 0)
                                 {
                                     iLocale = (int)Languages._ENGLISH_UK;
                                 }
-                                // The title is cut at the first underscore, so titles cannot
-                                // themselves contain an underscore without being split.
-                                sTitle = sTitle.Substring(0, sTitle.IndexOf("_", StringComparison.OrdinalIgnoreCase));
+                                // The title is cut at the last underscore, so a title may itself
+                                // contain underscores, as the export writes it.
+                                sTitle = sTitle.Substring(0, sTitle.LastIndexOf("_", StringComparison.OrdinalIgnoreCase));
                             }
                             //see if we have this template already
                             TemplatesRow r = dt.FindByGroupTitleLocale(DocumentGroup.SolveDPHTMLResults, sTitle, iLocale);
@@ -390,14 +393,13 @@ namespace Application_Configurator
                     {
                         try
                         {
-                            using (FileStream fs = new FileStream(fi.FullName, FileMode.Open))
+                            using (FileStream fs = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
                             {
                                 string basename = fi.Name.Substring(0, fi.Name.Length - fi.Extension.Length);
                                 string ext = fi.Extension;
 
                                 // If no row matches, or the table has no such GUID column,
-                                // TemplateUID stays Guid.Empty and the image is still stored under
-                                // that key.
+                                // TemplateUID stays Guid.Empty and the image is not stored.
                                 Guid TemplateUID = Guid.Empty;
                                 foreach (DataRow r in dt.Rows)
                                 {
@@ -414,7 +416,10 @@ namespace Application_Configurator
                                         }
                                     }
                                 }
-                                dsTxtStrs.SetImageForLanguage(TemplateUID, Languages._ENGLISH_UK, fs, ext);
+                                if (TemplateUID != Guid.Empty)
+                                {
+                                    dsTxtStrs.SetImageForLanguage(TemplateUID, Languages._ENGLISH_UK, fs, ext);
+                                }
                             }
                         }
                         catch (Exception e)
@@ -506,7 +511,7 @@ namespace Application_Configurator
                     {
                         try
                         {
-                            using (FileStream fs = new FileStream(fi.FullName, FileMode.Open))
+                            using (FileStream fs = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read))
                             {
                                 string basename = fi.Name.Substring(0, fi.Name.Length - fi.Extension.Length);
                                 string ext = fi.Extension;

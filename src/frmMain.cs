@@ -326,19 +326,40 @@ namespace Application_Configurator
 
 		private void btnImport_Click(object sender, EventArgs e)
 		{
-			ImportDesignData();
+			try
+			{
+				ImportDesignData();
+			}
+			catch (Exception ex)
+			{
+				ErrorHandling.ErrorReporter("btnImport_Click", ex, true);
+			}
 		}
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			// This uses the same Next-button rule as loading. A cancelled version dialog counts as
-			// a failed save.
-			wizardConfig.SelectedPage.NextButtonEnabled = SaveDesignData() ? DevComponents.DotNetBar.eWizardButtonState.Auto : DevComponents.DotNetBar.eWizardButtonState.True;
+			try
+			{
+				// This uses the same Next-button rule as loading. A cancelled version dialog counts as
+				// a failed save.
+				wizardConfig.SelectedPage.NextButtonEnabled = SaveDesignData() ? DevComponents.DotNetBar.eWizardButtonState.Auto : DevComponents.DotNetBar.eWizardButtonState.True;
+			}
+			catch (Exception ex)
+			{
+				ErrorHandling.ErrorReporter("btnSave_Click", ex, true);
+			}
 		}
 
 		private void btnExport_Click(object sender, EventArgs e)
 		{
-			ExportDesignData();
+			try
+			{
+				ExportDesignData();
+			}
+			catch (Exception ex)
+			{
+				ErrorHandling.ErrorReporter("btnExport_Click", ex, true);
+			}
 		}
 
 		private void ConfigureForProductType(ProductType productType)

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using CustomItems;
 using CustomItems.UnitsEtc;
@@ -12,7 +14,8 @@ namespace Tests
 {
     /// <summary>
     /// The SolveDP rules the generic data job tests do not reach: the steam table's own CSV layout,
-    /// the 2-D lookup tables, whose columns a package load rebuilds, and the language switch.
+    /// written alike in every culture, the 2-D lookup tables, whose columns a package load
+    /// rebuilds, and the language switch.
     /// </summary>
     public class SolveDPJobTests
     {
@@ -40,8 +43,18 @@ namespace Tests
                     SteamTable table = app.Get<SteamTable>("dsWaterSteam");
                     Assert.Equal(2, table.HeaderInfo.Count);
                     Assert.Equal(937.6, table.PressTempDensity.Rows.Find(new object[] { 500000.0, 400.0 })["Density_kgm3"]);
+                    // Numbers are written the same way under a culture with a decimal comma.
                     string exported = Path.Combine(app.DataDir, "Exported.csv");
-                    Assert.True((bool)app.Call("ExportWaterSteamData", exported));
+                    CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    try
+                    {
+                        Assert.True((bool)app.Call("ExportWaterSteamData", exported));
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = culture;
+                    }
                     Assert.Equal(layout, File.ReadAllLines(exported));
 
                     // The grid shows the pipe sizes while the package is saved and loaded again.

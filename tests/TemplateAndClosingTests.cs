@@ -238,6 +238,24 @@ namespace Tests
         }
 
         [Fact]
+        public void ImportSaveAndExportWithNoProductChosenReportTheError()
+        {
+            using (AppDriver app = new AppDriver())
+            {
+                // Next past the Load page with no product chosen leaves every product's buttons on.
+                app.Page(1);
+                app.Page(2);
+                app.Click("btnImportTorbarCSV");
+                app.Page(4);
+                app.Answer(f => { f.Controls.OfType<DevComponents.Editors.DoubleInput>().Single().Value = 1; AppDriver.Press("OK")(f); }).Click("btnSaveTorbarXML");
+                app.Page(5);
+                app.Click("btnExportTorbarCSV");
+                Assert.Equal(3, app.Unexpected.Count(m => m.Contains("not implemented for Empty")));
+                Assert.True(app.Form.Visible);
+            }
+        }
+
+        [Fact]
         public void WindowPlaceAndSizeAreKeptForTheNextStart()
         {
             var settings = AppDriver.Settings;
