@@ -659,8 +659,16 @@ namespace Application_Configurator
 				}
 				else if (result == System.Windows.Forms.DialogResult.Yes)
 				{
-					if (SaveDesignData() == false)
+					try
 					{
+						if (SaveDesignData() == false)
+						{
+							return false;
+						}
+					}
+					catch (Exception ex)
+					{
+						ErrorHandling.ErrorReporter("CheckAndSave", ex, true);
 						return false;
 					}
 				}

@@ -243,14 +243,19 @@ namespace Tests
             using (AppDriver app = new AppDriver())
             {
                 // Next past the Load page with no product chosen leaves every product's buttons on.
+                Action<Form> version = f => { f.Controls.OfType<DevComponents.Editors.DoubleInput>().Single().Value = 1; AppDriver.Press("OK")(f); };
                 app.Page(1);
                 app.Page(2);
                 app.Click("btnImportTorbarCSV");
                 app.Page(4);
-                app.Answer(f => { f.Controls.OfType<DevComponents.Editors.DoubleInput>().Single().Value = 1; AppDriver.Press("OK")(f); }).Click("btnSaveTorbarXML");
+                app.Answer(version).Click("btnSaveTorbarXML");
                 app.Page(5);
                 app.Click("btnExportTorbarCSV");
-                Assert.Equal(3, app.Unexpected.Count(m => m.Contains("not implemented for Empty")));
+                // Unsaved edits kept on the way back to the first page, saved on closing.
+                typeof(frmMain).GetField("_bDirty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(app.Form, true);
+                app.Answer(AppDriver.Press("Yes"), version);
+                Assert.False((bool)app.Call("CheckAndSave"));
+                Assert.Equal(4, app.Unexpected.Count(m => m.Contains("not implemented for Empty")));
                 Assert.True(app.Form.Visible);
             }
         }
